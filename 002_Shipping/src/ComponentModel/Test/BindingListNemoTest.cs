@@ -1,0 +1,254 @@
+using System;
+using NMock2;
+using NUnit.Framework;
+
+namespace Shipping.ComponentModel.Test
+{
+	/// <summary>
+	/// Tests for BindingListNemo.Select over three sample ships; each test builds an expected list
+	/// by hand and compares its count and one ship name with the filtered result.
+	/// </summary>
+	[TestFixture]
+	public class BindingListNemoTest
+	{
+		/// <summary>
+		/// Read-only sample entity whose public properties are what Select finds by name through
+		/// the type descriptor.
+		/// </summary>
+		public class TestShip
+		{
+			private int shipId;
+			private string shipName;
+			private int currentPortId;
+			private DateTime portLeavingDt;
+
+			public TestShip(int shipId, string shipName, int currentPortId, DateTime portLeavingDt)
+			{
+				this.shipId = shipId;
+				this.shipName = shipName;
+				this.currentPortId = currentPortId;
+				this.portLeavingDt = portLeavingDt;
+			}
+
+			public int ShipId
+			{
+				get { return shipId; }
+			}
+
+			/// <summary>
+			/// The static column names must match the property names exactly, because Select looks
+			/// the property up by this string and a mismatch yields no descriptor.
+			/// </summary>
+			public static string ShipIdColumn
+			{
+				get { return "ShipId"; }
+			}
+
+			public string ShipName
+			{
+				get { return shipName; }
+			}
+
+			public static string ShipNameColumn
+			{
+				get { return "ShipName"; }
+			}
+
+			public int CurrentPortId
+			{
+				get { return currentPortId; }
+			}
+
+			public static string CurrentPortIdColumn
+			{
+				get { return "CurrentPortId"; }
+			}
+
+			public DateTime PortLeavingDt
+			{
+				get { return portLeavingDt; }
+			}
+
+			public static string PortLeavingDtColumn
+			{
+				get { return "PortLeavingDt"; }
+			}
+		}
+
+		/// <summary>
+		/// Built from the mockery in SetUp but never given expectations or used by the tests.
+		/// </summary>
+		IBindingListNemo<TestShip> collectionList;
+		private BindingListNemo<TestShip> testCollection;
+		private NMock2.Mockery mocks = new NMock2.Mockery();
+		private System.ComponentModel.PropertyDescriptor propertyDescriptor;
+
+		/// <summary>
+		/// Two ships share port 89 and one sits at port 12, so equality and inequality on the port
+		/// split the list two to one.
+		/// </summary>
+		private void InitializeBindingListData()
+		{
+			testCollection = new BindingListNemo<TestShip>();
+			// Each DateTime.Now is read at a separate moment, so the three leaving times can
+			// differ by a few ticks.
+			testCollection.Add(new TestShip(123, "Tamar", 89, DateTime.Now));
+			testCollection.Add(new TestShip(456, "Tamara", 12, DateTime.Now));
+			testCollection.Add(new TestShip(789, "Junkies", 89, DateTime.Now));
+		}
+
+		[SetUp]
+		public void SetUp()
+		{
+			// Runs before every test, so each test filters a fresh three-ship list.
+			collectionList = mocks.NewMock<IBindingListNemo<TestShip>>();
+			InitializeBindingListData();
+		}
+
+		[Test]
+		public void Select_CaseEquals_String()
+		{
+			BindingListNemo<TestShip> expectedCollection = new BindingListNemo<TestShip>();
+			expectedCollection.Add(new TestShip(123, "Tamar", 89, DateTime.Now));
+			Shipping.Data.Filter filter = Shipping.Data.Filter.EqualTo(TestShip.ShipNameColumn, "Tamar");
+
+			BindingListNemo<TestShip> collection = testCollection.Select(filter);
+
+			Assert.AreEqual(expectedCollection.Count, collection.Count);
+			Assert.AreEqual(expectedCollection[0].ShipName, collection[0].ShipName);
+		}
+
+		[Test]
+		public void Select_CaseEquals_Int()
+		{
+			BindingListNemo<TestShip> expectedCollection = new BindingListNemo<TestShip>();
+			expectedCollection.Add(new TestShip(123, "Tamar", 89, DateTime.Now));
+			expectedCollection.Add(new TestShip(789, "Junkies", 89, DateTime.Now));
+			// The value is boxed as int to match the int property; a long or short here would fail
+			// the type check in Select.
+			Shipping.Data.Filter filter = Shipping.Data.Filter.EqualTo(TestShip.CurrentPortIdColumn, 89);
+
+			BindingListNemo<TestShip> collection = testCollection.Select(filter);
+
+			Assert.AreEqual(expectedCollection.Count, collection.Count);
+			Assert.AreEqual(expectedCollection[0].ShipName, collection[0].ShipName);
+		}
+
+		[Test]
+		public void Select_CaseEquals_Date()
+		{
+			BindingListNemo<TestShip> expectedCollection = new BindingListNemo<TestShip>();
+			expectedCollection.Add(new TestShip(123, "Tamar", 89, DateTime.Now));
+			expectedCollection.Add(new TestShip(456, "Tamara", 12, DateTime.Now));
+			expectedCollection.Add(new TestShip(789, "Junkies", 89, DateTime.Now));
+			// Equality on DateTime.Now only holds if the clock has not ticked since the list was
+			// built, so this test depends on timing.
+			Shipping.Data.Filter filter = Shipping.Data.Filter.EqualTo(TestShip.PortLeavingDtColumn, DateTime.Now);
+
+			BindingListNemo<TestShip> collection = testCollection.Select(filter);
+
+			Assert.AreEqual(expectedCollection.Count, collection.Count);
+			Assert.AreEqual(expectedCollection[2].ShipName, collection[2].ShipName);
+		}
+
+		[Test]
+		public void Select_CaseNotEquals_String()
+		{
+			BindingListNemo<TestShip> expectedCollection = new BindingListNemo<TestShip>();
+			expectedCollection.Add(new TestShip(123, "Tamar", 89, DateTime.Now));
+			expectedCollection.Add(new TestShip(789, "Junkies", 89, DateTime.Now));
+			Shipping.Data.Filter filter = Shipping.Data.Filter.NotEqualTo(TestShip.ShipNameColumn, "Tamara");
+
+			BindingListNemo<TestShip> collection = testCollection.Select(filter);
+
+			Assert.AreEqual(expectedCollection.Count, collection.Count);
+			Assert.AreEqual(expectedCollection[0].ShipName, collection[0].ShipName);
+		}
+
+		[Test]
+		public void Select_CaseNotEquals_Int()
+		{
+			BindingListNemo<TestShip> expectedCollection = new BindingListNemo<TestShip>();
+			expectedCollection.Add(new TestShip(456, "Tamara", 12, DateTime.Now));
+			Shipping.Data.Filter filter = Shipping.Data.Filter.NotEqualTo(TestShip.CurrentPortIdColumn, 89);
+
+			BindingListNemo<TestShip> collection = testCollection.Select(filter);
+
+			Assert.AreEqual(expectedCollection.Count, collection.Count);
+			Assert.AreEqual(expectedCollection[0].ShipName, collection[0].ShipName);
+		}
+
+		[Test]
+		public void Select_CaseNotEquals_Date()
+		{
+			BindingListNemo<TestShip> expectedCollection = new BindingListNemo<TestShip>();
+			// Expects an empty result, which holds only when every stored time equals this fresh
+			// DateTime.Now.
+			Shipping.Data.Filter filter = Shipping.Data.Filter.NotEqualTo(TestShip.PortLeavingDtColumn, DateTime.Now);
+
+			BindingListNemo<TestShip> collection = testCollection.Select(filter);
+
+			Assert.AreEqual(expectedCollection.Count, collection.Count);
+		}
+
+		[Test]
+		public void Select_CaseGreater_Int()
+		{
+			BindingListNemo<TestShip> expectedCollection = new BindingListNemo<TestShip>();
+			expectedCollection.Add(new TestShip(123, "Tamar", 89, DateTime.Now));
+			expectedCollection.Add(new TestShip(789, "Junkies", 89, DateTime.Now));
+			// Ports 89 and 89 exceed 78 while port 12 does not, giving two matches.
+			Shipping.Data.Filter filter = Shipping.Data.Filter.GreaterThan(TestShip.CurrentPortIdColumn, 78);
+
+			BindingListNemo<TestShip> collection = testCollection.Select(filter);
+
+			Assert.AreEqual(expectedCollection.Count, collection.Count);
+			Assert.AreEqual(expectedCollection[0].ShipName, collection[0].ShipName);
+		}
+
+		[Test]
+		public void Select_CaseGreater_Date()
+		{
+			BindingListNemo<TestShip> expectedCollection = new BindingListNemo<TestShip>();
+			expectedCollection.Add(new TestShip(123, "Tamar", 89, DateTime.Now));
+			expectedCollection.Add(new TestShip(456, "Tamara", 12, DateTime.Now));
+			expectedCollection.Add(new TestShip(789, "Junkies", 89, DateTime.Now));
+			// A bound one day back lies below all three leaving times, so every ship passes.
+			Shipping.Data.Filter filter = Shipping.Data.Filter.GreaterThan(TestShip.PortLeavingDtColumn, DateTime.Now.Subtract(TimeSpan.FromDays(1)));
+
+			BindingListNemo<TestShip> collection = testCollection.Select(filter);
+
+			Assert.AreEqual(expectedCollection.Count, collection.Count);
+			Assert.AreEqual(expectedCollection[2].ShipName, collection[2].ShipName);
+		}
+
+		[Test]
+		public void Select_CaseGreaterOrEqual_Int()
+		{
+			BindingListNemo<TestShip> expectedCollection = new BindingListNemo<TestShip>();
+			expectedCollection.Add(new TestShip(789, "Junkies", 89, DateTime.Now));
+			// Only ship 789 reaches 789; 123 and 456 fall below it.
+			Shipping.Data.Filter filter = Shipping.Data.Filter.GreaterThanOrEqualTo(TestShip.ShipIdColumn, 789);
+
+			BindingListNemo<TestShip> collection = testCollection.Select(filter);
+
+			Assert.AreEqual(expectedCollection.Count, collection.Count);
+			Assert.AreEqual(expectedCollection[0].ShipName, collection[0].ShipName);
+		}
+
+		[Test]
+		public void Select_CaseGreaterOrEqual_Date()
+		{
+			BindingListNemo<TestShip> expectedCollection = new BindingListNemo<TestShip>();
+			expectedCollection.Add(new TestShip(123, "Tamar", 89, DateTime.Now));
+			expectedCollection.Add(new TestShip(456, "Tamara", 12, DateTime.Now));
+			expectedCollection.Add(new TestShip(789, "Junkies", 89, DateTime.Now));
+			Shipping.Data.Filter filter = Shipping.Data.Filter.GreaterThanOrEqualTo(TestShip.PortLeavingDtColumn, DateTime.Now.Subtract(TimeSpan.FromDays(1)));
+
+			BindingListNemo<TestShip> collection = testCollection.Select(filter);
+
+			Assert.AreEqual(expectedCollection.Count, collection.Count);
+			Assert.AreEqual(expectedCollection[2].ShipName, collection[2].ShipName);
+		}
+	}
+}
