@@ -18,7 +18,7 @@ namespace Shipping.Web.UI.WebControls
 		/// Associa a lista de ligação de dados como fonte de dados do Grid.
 		/// </summary>
 		/// <param name="bindingListNemo">Lista de ligação de dados.</param>
-		public void Bind(IBindingListNemo bindingListNemo)
+		public void Bind<T>(IBindingListNemo<T> bindingListNemo)
 		{
 			// Only the data source is set here; this method does not call DataBind. A null list is
 			// passed through as is, and replaces any source set before.

@@ -1,5 +1,4 @@
 using System;
-using NMock2;
 using NUnit.Framework;
 
 namespace Shipping.ComponentModel.Test
@@ -75,12 +74,8 @@ namespace Shipping.ComponentModel.Test
 			}
 		}
 
-		/// <summary>
-		/// Built from the mockery in SetUp but never given expectations or used by the tests.
-		/// </summary>
-		IBindingListNemo<TestShip> collectionList;
 		private BindingListNemo<TestShip> testCollection;
-		private NMock2.Mockery mocks = new NMock2.Mockery();
+		private DateTime portLeavingDt;
 		private System.ComponentModel.PropertyDescriptor propertyDescriptor;
 
 		/// <summary>
@@ -90,18 +85,17 @@ namespace Shipping.ComponentModel.Test
 		private void InitializeBindingListData()
 		{
 			testCollection = new BindingListNemo<TestShip>();
-			// Each DateTime.Now is read at a separate moment, so the three leaving times can
-			// differ by a few ticks.
-			testCollection.Add(new TestShip(123, "Tamar", 89, DateTime.Now));
-			testCollection.Add(new TestShip(456, "Tamara", 12, DateTime.Now));
-			testCollection.Add(new TestShip(789, "Junkies", 89, DateTime.Now));
+			// DateTime.Now is read once, so the three ships share one leaving time.
+			portLeavingDt = DateTime.Now;
+			testCollection.Add(new TestShip(123, "Tamar", 89, portLeavingDt));
+			testCollection.Add(new TestShip(456, "Tamara", 12, portLeavingDt));
+			testCollection.Add(new TestShip(789, "Junkies", 89, portLeavingDt));
 		}
 
 		[SetUp]
 		public void SetUp()
 		{
 			// Runs before every test, so each test filters a fresh three-ship list.
-			collectionList = mocks.NewMock<IBindingListNemo<TestShip>>();
 			InitializeBindingListData();
 		}
 
@@ -141,9 +135,7 @@ namespace Shipping.ComponentModel.Test
 			expectedCollection.Add(new TestShip(123, "Tamar", 89, DateTime.Now));
 			expectedCollection.Add(new TestShip(456, "Tamara", 12, DateTime.Now));
 			expectedCollection.Add(new TestShip(789, "Junkies", 89, DateTime.Now));
-			// Equality on DateTime.Now only holds if the clock has not ticked since the list was
-			// built, so this test depends on timing.
-			Shipping.Data.Filter filter = Shipping.Data.Filter.EqualTo(TestShip.PortLeavingDtColumn, DateTime.Now);
+			Shipping.Data.Filter filter = Shipping.Data.Filter.EqualTo(TestShip.PortLeavingDtColumn, portLeavingDt);
 
 			BindingListNemo<TestShip> collection = testCollection.Select(filter);
 
@@ -182,9 +174,8 @@ namespace Shipping.ComponentModel.Test
 		public void Select_CaseNotEquals_Date()
 		{
 			BindingListNemo<TestShip> expectedCollection = new BindingListNemo<TestShip>();
-			// Expects an empty result, which holds only when every stored time equals this fresh
-			// DateTime.Now.
-			Shipping.Data.Filter filter = Shipping.Data.Filter.NotEqualTo(TestShip.PortLeavingDtColumn, DateTime.Now);
+			// Expects an empty result, since every ship shares the leaving time compared with.
+			Shipping.Data.Filter filter = Shipping.Data.Filter.NotEqualTo(TestShip.PortLeavingDtColumn, portLeavingDt);
 
 			BindingListNemo<TestShip> collection = testCollection.Select(filter);
 

@@ -48,10 +48,10 @@ namespace Shipping.Configuration.Test
         /// Reading an array setting as a single string must throw rather than return its first
         /// element.
         /// </summary>
-        [Test, ExpectedException(typeof(ConfigurationErrorsException))]
+        [Test]
         public void GetStringInsteadOfStringArray()
         {
-            Assert.AreEqual("1", dummy.GetString("arrayValue"));
+            Assert.Throws<ConfigurationErrorsException>(() => dummy.GetString("arrayValue"));
         }
         
         /// <summary>
@@ -79,12 +79,12 @@ namespace Shipping.Configuration.Test
         /// A section name with no matching element must throw on the first read;
         /// ConfigurationErrorsException is the only accepted outcome.
         /// </summary>
-        [Test, ExpectedException(typeof(ConfigurationErrorsException))]
+        [Test]
         public void BrokenConfigurationScope()
         {
             // Built here rather than in SetUp so that only this test touches the missing section.
             brokenDummy = new ConfigurationBaseBrokenDummy();
-            Assert.AreEqual("Sawadee", brokenDummy.GetString("stringValue"));
+            Assert.Throws<ConfigurationErrorsException>(() => brokenDummy.GetString("stringValue"));
         }
 
         #region Test dummy classes

@@ -40,11 +40,11 @@ namespace Shipping.Configuration.Tests
 		/// "arrayValue" has several entries, so GetString must throw, while GetMultipleStrings
 		/// returns all of them.
 		/// </summary>
-		[Test, ExpectedException(typeof(ConfigurationErrorsException))]
+		[Test]
 		public void GetStringInsteadOfStringArray()
 		{
 			// Throws a setting-defined-multiple-times exception    
-			Assert.AreEqual("1", AppConfig.GetConfiguration(TestSection).GetString("arrayValue"));
+			Assert.Throws<ConfigurationErrorsException>(() => AppConfig.GetConfiguration(TestSection).GetString("arrayValue"));
 		}
 
         [Test]
