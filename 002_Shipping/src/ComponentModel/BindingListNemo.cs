@@ -333,33 +333,33 @@ namespace Shipping.ComponentModel
 		}
 
 		/// <summary>
-		/// Both bounds are exclusive: with limits 10 and 20, values 10 and 20 are left out and 11
-		/// through 19 match.
+		/// Both bounds are inclusive, as SQL BETWEEN is: with limits 10 and 20, values 10 through
+		/// 20 match.
 		/// </summary>
 		private bool IsBetween(object propertyValue, object lowerLimit, object upperLimit)
 		{
 			if (lowerLimit is DateTime)
 			{
-				return Convert.ToDateTime(propertyValue) > Convert.ToDateTime(lowerLimit) && Convert.ToDateTime(propertyValue) < Convert.ToDateTime(upperLimit);
+				return Convert.ToDateTime(propertyValue) >= Convert.ToDateTime(lowerLimit) && Convert.ToDateTime(propertyValue) <= Convert.ToDateTime(upperLimit);
 			}
 			if (lowerLimit is int)
 			{
-				return (int) propertyValue > (int) lowerLimit && (int) propertyValue < (int) upperLimit;
+				return (int) propertyValue >= (int) lowerLimit && (int) propertyValue <= (int) upperLimit;
 			}
 			if (lowerLimit is double)
 			{
-				return (double) propertyValue > (double) lowerLimit && (double) propertyValue < (double) upperLimit;
+				return (double) propertyValue >= (double) lowerLimit && (double) propertyValue <= (double) upperLimit;
 			}
 			if (lowerLimit is byte)
 			{
-				return (byte) propertyValue > (byte) lowerLimit && (byte) propertyValue < (byte) upperLimit;
+				return (byte) propertyValue >= (byte) lowerLimit && (byte) propertyValue <= (byte) upperLimit;
 			}
 			return false;
 		}
 
 		/// <summary>
-		/// Matching ignores case. After means the text starts with the search text, Before means it
-		/// ends with it, and BeforeAndAfter finds it anywhere.
+		/// Matching ignores case. None means the whole text equals the search text, After means it
+		/// starts with it, Before means it ends with it, and BeforeAndAfter finds it anywhere.
 		/// </summary>
 		private bool IsTextFound(string propertyValue, string searchText, Filter.LikeSearchPattern searchPattern)
 		{
@@ -378,6 +378,9 @@ namespace Shipping.ComponentModel
 
 				case Filter.LikeSearchPattern.Before:
 					return propertyValue.EndsWith(searchText, StringComparison.OrdinalIgnoreCase);
+
+				case Filter.LikeSearchPattern.None:
+					return propertyValue.Equals(searchText, StringComparison.OrdinalIgnoreCase);
 
 				default:
 					return false;

@@ -450,6 +450,11 @@ namespace Shipping.Data
 			return CreateInListCondition(columnName, commaSeparatedSCodes.ToString());
 		}
 
+		public static Filter InList(string columnName, string foreignKeyColumnName, string tableName, Filter filter)
+		{
+			return new Filter(CreateInListCondition(columnName, foreignKeyColumnName, tableName, filter));
+		}
+
 		private static ConditionNode CreateInListCondition(string columnName,
 			string foreignKeyColumnName, string tableName, Filter filter)
 		{
@@ -680,8 +685,8 @@ namespace Shipping.Data
 						continue;
 					}
 
-					// Append the logical operator string before all but the first condition.
-					if (i > 0)
+					// Append the logical operator string before all but the first written condition.
+					if (s.Length > 0)
 					{
 						s.AppendFormat(" {0} ", OperatorName);
 					}

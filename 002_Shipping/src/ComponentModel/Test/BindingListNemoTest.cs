@@ -241,5 +241,34 @@ namespace Shipping.ComponentModel.Test
 			Assert.AreEqual(expectedCollection.Count, collection.Count);
 			Assert.AreEqual(expectedCollection[2].ShipName, collection[2].ShipName);
 		}
+
+		/// <summary>
+		/// Between takes both bounds in, as the BETWEEN that the same filter renders for the
+		/// database does.
+		/// </summary>
+		[Test]
+		public void Select_CaseBetween_Int()
+		{
+			Shipping.Data.Filter filter = Shipping.Data.Filter.Between(TestShip.ShipIdColumn, 123, 789);
+
+			BindingListNemo<TestShip> collection = testCollection.Select(filter);
+
+			Assert.AreEqual(3, collection.Count);
+		}
+
+		/// <summary>
+		/// LikeSearchPattern.None matches the whole name, ignoring case, so "tamar" finds Tamar and
+		/// not Tamara.
+		/// </summary>
+		[Test]
+		public void Select_CaseLike_None()
+		{
+			Shipping.Data.Filter filter = Shipping.Data.Filter.Like(TestShip.ShipNameColumn, "tamar", Shipping.Data.Filter.LikeSearchPattern.None);
+
+			BindingListNemo<TestShip> collection = testCollection.Select(filter);
+
+			Assert.AreEqual(1, collection.Count);
+			Assert.AreEqual("Tamar", collection[0].ShipName);
+		}
 	}
 }
