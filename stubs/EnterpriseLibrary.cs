@@ -15,10 +15,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Common.Configuration
 	{
 		public ConfigurationElementTypeAttribute(Type configurationType)
 		{
-			ConfigurationType = configurationType;
 		}
-
-		public Type ConfigurationType { get; private set; }
 	}
 }
 
@@ -89,7 +86,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.ExceptionHandling
 			LogEntry entry = new LogEntry();
 			entry.Message = exceptionToHandle.ToString();
 			source.TraceData(TraceEventType.Error, 0, entry);
-			source.Flush();
 			source.Close();
 		}
 	}
