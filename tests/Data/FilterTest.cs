@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using NUnit.Framework;
 
 namespace Shipping.Data.Test
@@ -103,6 +104,22 @@ namespace Shipping.Data.Test
 			Filter filter = Filter.Between("ShipId", 123, 789);
 			Assert.AreEqual("Where [ShipId] BETWEEN 123 AND 789", filter.ToString());
 			Assert.IsTrue(filter.FilterCriteriaDetails.IsTernaryOperator);
+		}
+
+		[Test]
+		public void Between_DataSetExpressionSelectsBothLimits()
+		{
+			DataTable table = new DataTable();
+			table.Columns.Add("Id", typeof(int));
+			foreach (int id in new int[] { 10, 20, 30, 40, 50 })
+			{
+				table.Rows.Add(id);
+			}
+
+			DataRow[] rows = table.Select((Filter.Between("Id", 20, 40) & !Filter.EqualTo("Id", 30)).Expression);
+			Assert.AreEqual(2, rows.Length);
+			Assert.AreEqual(20, rows[0]["Id"]);
+			Assert.AreEqual(40, rows[1]["Id"]);
 		}
 
 		[Test]

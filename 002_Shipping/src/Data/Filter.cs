@@ -213,8 +213,8 @@ namespace Shipping.Data
 
 		private static ConditionNode CreateBetweenCondition(string columnName, object lowerLimit, object upperLimit) 
 		{
-			// Renders as [Col] BETWEEN lower AND upper. Both limits are inclusive, as SQL BETWEEN
-			// is.
+			// Renders as [Col] BETWEEN lower AND upper for the database, and as ([Col]>=lower And
+			// [Col]<=upper) for a DataSet. Both limits are inclusive, as SQL BETWEEN is.
 			return new TernaryOperatorNode(new ColumnNameNode(columnName), new ValueNode(lowerLimit), new ValueNode(upperLimit), " BETWEEN ");
 		}
 
@@ -834,6 +834,11 @@ namespace Shipping.Data
 
 			public override string GetExpression(bool dataSetFormat)
 			{
+				if (dataSetFormat)
+				{
+					// A DataSet expression has no BETWEEN: the same inclusive range as two comparisons.
+					return string.Format("({0}>={1} And {0}<={2})", _left.GetExpression(true), _right.GetExpression(true), _rightUpper.GetExpression(true));
+				}
 				return string.Format("{0}{1}{2} AND {3}",
 					_left.GetExpression(dataSetFormat), 
 					_operator, 
