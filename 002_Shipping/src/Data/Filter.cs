@@ -837,7 +837,10 @@ namespace Shipping.Data
 				if (dataSetFormat)
 				{
 					// A DataSet expression has no BETWEEN: the same inclusive range as two comparisons.
-					return string.Format("({0}>={1} And {0}<={2})", _left.GetExpression(true), _right.GetExpression(true), _rightUpper.GetExpression(true));
+					return string.Format("({0}>={1} And {0}<={2})",
+						_left.GetExpression(true),
+						_right.GetExpression(true),
+						_rightUpper.GetExpression(true));
 				}
 				return string.Format("{0}{1}{2} AND {3}",
 					_left.GetExpression(dataSetFormat), 
