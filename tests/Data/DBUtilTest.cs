@@ -76,6 +76,18 @@ namespace Shipping.Data.Test
 			Assert.IsNull(DBUtil.EscapeStringLiteral(null));
 		}
 
+		/// <summary>
+		/// The date goes into SQL text, so its month name stays English whatever the thread's
+		/// culture.
+		/// </summary>
+		[Test, SetCulture("de-DE")]
+		public void FormatDateForSql_EnglishMonthInAnyCulture()
+		{
+			DateTime date = new DateTime(2020, 3, 2, 13, 4, 5);
+			Assert.AreEqual("2 Mar 2020 13:04:05", DBUtil.FormatDateForSql(date));
+			Assert.AreEqual("2 Mar 2020", DBUtil.FormatDateForIsmisSql(date));
+		}
+
 		[Test]
 		public void TypedColumnGetters_GiveDefaultsForNull()
 		{

@@ -122,6 +122,23 @@ namespace Shipping.Data.Test
 			Assert.AreEqual(40, rows[1]["Id"]);
 		}
 
+		/// <summary>
+		/// A double or decimal is written as a plain invariant number, which the database and a
+		/// DataTable of any culture both read the same.
+		/// </summary>
+		[Test, SetCulture("de-DE")]
+		public void GreaterThan_FractionalNumberInAnyCulture()
+		{
+			Assert.AreEqual("Where [Tons]>1.5", Filter.GreaterThan("Tons", 1.5).ToString());
+			Assert.AreEqual("[Tons]<=2.25", Filter.LessThanOrEqualTo("Tons", 2.25m).Expression);
+
+			DataTable table = new DataTable();
+			table.Columns.Add("Tons", typeof(double));
+			table.Rows.Add(1.2);
+			table.Rows.Add(12.0);
+			Assert.AreEqual(1, table.Select(Filter.GreaterThan("Tons", 1.5).Expression).Length);
+		}
+
 		[Test]
 		public void Equality_ComparesRenderedText()
 		{

@@ -43,9 +43,8 @@ namespace Shipping.ComponentModel
 			// Get the property descriptor based on filter column name
 			PropertyDescriptor propertyDescriptor = GetPropertyDescriptor(filter.FilterCriteriaDetails.ColumnName);
 			// The filter value's runtime type must equal the property type exactly; an int value
-			// against a double property throws, and a null value throws when GetType is called on
-			// it.
-			if (propertyDescriptor.PropertyType != filter.FilterCriteriaDetails.ColumnValue.GetType())
+			// against a double property throws. A null value is compared as it is.
+			if (filter.FilterCriteriaDetails.ColumnValue != null && propertyDescriptor.PropertyType != filter.FilterCriteriaDetails.ColumnValue.GetType())
 			{
 				throw new ArgumentException("Entity Property type does not match value type");
 			}
@@ -60,9 +59,8 @@ namespace Shipping.ComponentModel
 						foreach (T entity in this)
 						{
 							object propertyValue = propertyDescriptor.GetValue(entity);
-							// Equals is called on the stored value, so an entity whose property is
-							// null throws here.
-							if (propertyValue.Equals(filter.FilterCriteriaDetails.ColumnValue))
+							// The static Equals takes a null stored value too.
+							if (object.Equals(propertyValue, filter.FilterCriteriaDetails.ColumnValue))
 							{
 								result.Add(entity);
 							}
@@ -73,7 +71,7 @@ namespace Shipping.ComponentModel
 						foreach (T entity in this)
 						{
 							object propertyValue = propertyDescriptor.GetValue(entity);
-							if (!propertyValue.Equals(filter.FilterCriteriaDetails.ColumnValue))
+							if (!object.Equals(propertyValue, filter.FilterCriteriaDetails.ColumnValue))
 							{
 								result.Add(entity);
 							}
@@ -151,7 +149,7 @@ namespace Shipping.ComponentModel
 								// The cast assumes a string property, which the type check above
 								// guarantees once the value is a string.
 								string propertyValue = (string) propertyDescriptor.GetValue(entity);
-								if (IsTextFound(propertyValue, oLikeColumnValue.ToString(), filter.FilterCriteriaDetails.SearchPattern))
+								if (propertyValue != null && IsTextFound(propertyValue, oLikeColumnValue.ToString(), filter.FilterCriteriaDetails.SearchPattern))
 								{
 									result.Add(entity);
 								}
@@ -166,7 +164,7 @@ namespace Shipping.ComponentModel
 							foreach (T entity in this)
 							{
 								string propertyValue = (string) propertyDescriptor.GetValue(entity);
-								if (!IsTextFound(propertyValue, oNotLikeColumnValue.ToString(), filter.FilterCriteriaDetails.SearchPattern))
+								if (propertyValue != null && !IsTextFound(propertyValue, oNotLikeColumnValue.ToString(), filter.FilterCriteriaDetails.SearchPattern))
 								{
 									result.Add(entity);
 								}
@@ -366,7 +364,7 @@ namespace Shipping.ComponentModel
 			switch (searchPattern)
 			{
 				case Filter.LikeSearchPattern.BeforeAndAfter:
-					// A null property value throws here, as in the StartsWith and EndsWith cases.
+					// Select passes no null property value here, nor to StartsWith and EndsWith.
 					int indexOfValue= propertyValue.IndexOf(searchText, StringComparison.OrdinalIgnoreCase);
 					if (indexOfValue>-1)
 						return true;

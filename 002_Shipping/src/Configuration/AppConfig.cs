@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Configuration;
+using System.Globalization;
 using System.Xml.XPath;
 
 namespace Shipping.Configuration
@@ -92,8 +93,7 @@ namespace Shipping.Configuration
 
 	    private static void LoadConfigurationScope()
 	    {
-	        // May be null or empty; then the scoped path contains an empty step, which is treated
-	        // as a path with no scope.
+	        // May be null or empty; then only the path with no scope is read.
 	        configurationScope = ConfigurationManager.AppSettings["applicationConfigScope"];
 	    }
 
@@ -166,14 +166,14 @@ namespace Shipping.Configuration
 	
 			public double GetDouble(string settingName)
 			{
-				return Convert.ToDouble(GetSetting(settingName));
+				return Convert.ToDouble(GetSetting(settingName), CultureInfo.InvariantCulture);
 			}
 	
 			public string[] GetMultipleStrings(string settingName)
 			{
 				// Returns every matching element, so repeated elements make up the array. If the
 				// scoped path has any match, unscoped values are ignored entirely.
-				XPathNodeIterator queryResult = settingsNavigator.Select(string.Format("/configuration/{0}/{1}/{2}", configurationSection, configurationScope, settingName));
+				XPathNodeIterator queryResult = settingsNavigator.Select(string.Format(string.IsNullOrEmpty(configurationScope) ? "/configuration/{0}/{2}" : "/configuration/{0}/{1}/{2}", configurationSection, configurationScope, settingName));
 				if (queryResult.Count == 0)
 				{
 					queryResult = settingsNavigator.Select(string.Format("/configuration/{0}/{1}", configurationSection, settingName));
@@ -195,7 +195,7 @@ namespace Shipping.Configuration
 
 			private string GetSetting(string settingName)
 			{
-				XPathNodeIterator queryResult = settingsNavigator.Select(string.Format("/configuration/{0}/{1}/{2}", this.configurationSection, configurationScope, settingName));
+				XPathNodeIterator queryResult = settingsNavigator.Select(string.Format(string.IsNullOrEmpty(configurationScope) ? "/configuration/{0}/{2}" : "/configuration/{0}/{1}/{2}", this.configurationSection, configurationScope, settingName));
 				if (queryResult.Count == 0)
 				{
 					queryResult = settingsNavigator.Select(string.Format("/configuration/{0}/{1}", configurationSection, settingName));

@@ -318,8 +318,9 @@ namespace Shipping.Data
         /// <returns></returns>
 		public static string FormatDateForSql(DateTime theDate)
 		{
-            // Month names follow the current culture, so the text depends on the thread culture.
-            return theDate.ToString("d MMM yyyy HH:mm:ss");
+            // Month names are the invariant culture's, so the text does not depend on the thread
+            // culture.
+            return theDate.ToString("d MMM yyyy HH:mm:ss", CultureInfo.InvariantCulture);
 		}
 
         /// <summary>
@@ -329,7 +330,7 @@ namespace Shipping.Data
         /// <returns></returns>
 		public static string FormatDateForIsmisSql(DateTime theDate)
 		{
-			return theDate.ToString("d MMM yyyy");
+			return theDate.ToString("d MMM yyyy", CultureInfo.InvariantCulture);
 		}
 
         /// <summary>

@@ -320,7 +320,7 @@ namespace Shipping.Data
 		public static Filter NotInList(string columnName, int[] sequences)
 		{
 			return new Filter(CreateNotInListCondition(columnName, sequences),
-				new FilterDetails("NOT IN", columnName, sequences));
+				new FilterDetails("NOT IN", columnName, Array.ConvertAll(sequences, sequence => (object) sequence)));
 		}
 
 		public static Filter NotInList(string columnName, string[] codes)
@@ -394,7 +394,7 @@ namespace Shipping.Data
 		public static Filter InList(string columnName, int[] sequences)
 		{
 			return new Filter(CreateInListCondition(columnName, sequences),
-				new FilterDetails("In", columnName, sequences));
+				new FilterDetails("In", columnName, Array.ConvertAll(sequences, sequence => (object) sequence)));
 		}
 
 		public static Filter InList(string columnName, string[] codes)
@@ -1021,6 +1021,12 @@ namespace Shipping.Data
 				{
 					// 2 gets a cast exception in the map layer if we put quotes around it if it is an int.  
 					return string.Format("{0}", val);
+				}
+				else if (val is double || val is decimal)
+				{
+					// A plain invariant number reads the same in the database and in a DataSet of
+					// any culture.
+					return Convert.ToString(val, CultureInfo.InvariantCulture);
 				}
 				else if (val is bool) 
 				{

@@ -257,6 +257,21 @@ namespace Shipping.ComponentModel.Test
 		}
 
 		/// <summary>
+		/// A ship with no name is compared like any other: it differs from "Tamar", and, as in
+		/// SQL, neither Like nor Not Like takes it.
+		/// </summary>
+		[Test]
+		public void Select_NullPropertyValue()
+		{
+			testCollection.Add(new TestShip(999, null, 12, portLeavingDt));
+
+			Assert.AreEqual(1, testCollection.Select(Shipping.Data.Filter.EqualTo(TestShip.ShipNameColumn, "Tamar")).Count);
+			Assert.AreEqual(3, testCollection.Select(Shipping.Data.Filter.NotEqualTo(TestShip.ShipNameColumn, "Tamar")).Count);
+			Assert.AreEqual(2, testCollection.Select(Shipping.Data.Filter.Like(TestShip.ShipNameColumn, "tam", Shipping.Data.Filter.LikeSearchPattern.After)).Count);
+			Assert.AreEqual(1, testCollection.Select(Shipping.Data.Filter.NotLike(TestShip.ShipNameColumn, "tam", Shipping.Data.Filter.LikeSearchPattern.After)).Count);
+		}
+
+		/// <summary>
 		/// LikeSearchPattern.None matches the whole name, ignoring case, so "tamar" finds Tamar and
 		/// not Tamara.
 		/// </summary>

@@ -1,4 +1,5 @@
 using System.Configuration;
+using System.Reflection;
 using System.Xml.XPath;
 using NUnit.Framework;
 
@@ -27,6 +28,15 @@ namespace Shipping.Configuration.Tests
         public void GetInt32()
         {
 	        Assert.AreEqual(33, AppConfig.GetConfiguration(TestSection).GetInt32("int32Value"));
+        }
+
+        /// <summary>
+        /// The file's dotted decimal reads the same under a culture whose separator is a comma.
+        /// </summary>
+        [Test, SetCulture("de-DE")]
+        public void GetDouble()
+        {
+	        Assert.AreEqual(1.5, AppConfig.GetConfiguration(TestSection).GetDouble("doubleValue"));
         }
 
         [Test]
@@ -61,6 +71,27 @@ namespace Shipping.Configuration.Tests
 
 		    // Make sure we aren't segmenting by configuration name 
 			Assert.AreEqual(123, AppConfig.GetConfiguration(TestSection).GetInt32("overridenValueIdentical"));
+        }
+
+        /// <summary>
+        /// With no applicationConfigScope only the unscoped values are read, not those of every
+        /// scope.
+        /// </summary>
+        [Test]
+        public void GetValueWithoutScope()
+        {
+	        string scope = AppConfig.ConfigurationScope;
+	        FieldInfo scopeField = typeof(AppConfig).GetField("configurationScope", BindingFlags.NonPublic | BindingFlags.Static);
+	        scopeField.SetValue(null, null);
+	        try
+	        {
+		        Assert.AreEqual("Sawadee krap", AppConfig.GetConfiguration(TestSection).GetString("overridenStringValue"));
+		        Assert.AreEqual(new string[] {"2", "3"}, AppConfig.GetConfiguration(TestSection).GetMultipleStrings("overridenArrayValue"));
+	        }
+	        finally
+	        {
+		        scopeField.SetValue(null, scope);
+	        }
         }
 
         [Test]
