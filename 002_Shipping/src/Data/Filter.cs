@@ -373,17 +373,17 @@ namespace Shipping.Data
 			{
 				return new AlwaysTrueNode();
 			}
-			StringBuilder commaSeparatedSCodes = new StringBuilder();
+			StringBuilder commaSeparatedCodes = new StringBuilder();
 			for (int i = 0; i < codes.Length; i++)
 			{
 				if (i > 0)
 				{
-					commaSeparatedSCodes.Append(", ");
+					commaSeparatedCodes.Append(", ");
 				}
 				// Each code is quoted after escaping, so {A, B} becomes ('A', 'B').
-				commaSeparatedSCodes.Append(string.Format("'{0}'", DBUtil.EscapeStringLiteral(codes[i])));
+				commaSeparatedCodes.Append(string.Format("'{0}'", DBUtil.EscapeStringLiteral(codes[i])));
 			}
-			return CreateNotInListCondition(columnName, commaSeparatedSCodes.ToString());
+			return CreateNotInListCondition(columnName, commaSeparatedCodes.ToString());
 		}
 
 		public static Filter InList(string columnName, string listText)
@@ -438,16 +438,16 @@ namespace Shipping.Data
 			{
 				return new AlwaysFalseNode();
 			}
-			StringBuilder commaSeparatedSCodes = new StringBuilder();
+			StringBuilder commaSeparatedCodes = new StringBuilder();
 			for (int i = 0; i < codes.Length; i++)
 			{
 				if (i > 0)
 				{
-					commaSeparatedSCodes.Append(", ");
+					commaSeparatedCodes.Append(", ");
 				}
-				commaSeparatedSCodes.Append(string.Format("'{0}'", DBUtil.EscapeStringLiteral(codes[i])));
+				commaSeparatedCodes.Append(string.Format("'{0}'", DBUtil.EscapeStringLiteral(codes[i])));
 			}
-			return CreateInListCondition(columnName, commaSeparatedSCodes.ToString());
+			return CreateInListCondition(columnName, commaSeparatedCodes.ToString());
 		}
 
 		public static Filter InList(string columnName, string foreignKeyColumnName, string tableName, Filter filter)
@@ -492,8 +492,7 @@ namespace Shipping.Data
 				Like(columnName, "," + csvValue, LikeSearchPattern.Before) |
 				Like(columnName, "," + csvValue + ",", LikeSearchPattern.BeforeAndAfter);
 			
-			ConditionNode cn = f._topNode; 
-			return cn;
+			return f._topNode;
 		}
 
 		public static Filter IsNotNull(string columnName)
@@ -766,8 +765,7 @@ namespace Shipping.Data
 
 			public override ConditionNode Clone()
 			{
-				NotNode root = new NotNode(conditionNode.Clone());
-				return root;
+				return new NotNode(conditionNode.Clone());
 			}
 
 			public override string GetExpression(bool dataSetFormat)
@@ -870,8 +868,8 @@ namespace Shipping.Data
 
 			public override ConditionNode Clone()
 			{
-				// The column node is shared with the copy. No node type shown here changes a
-				// ColumnNameNode after it is built.
+				// The column node is shared with the copy. No node type changes a ColumnNameNode
+				// after it is built.
 				return new NullCheckingNode(_column);
 			}
 
@@ -924,7 +922,7 @@ namespace Shipping.Data
 		{
 			public override string GetExpression(bool dataSetFormat)
 			{
-				return string.Format("1=1");
+				return "1=1";
 			}
 
 			public override ConditionNode Clone()
@@ -939,7 +937,7 @@ namespace Shipping.Data
 		{
 			public override string GetExpression(bool dataSetFormat)
 			{
-				return string.Format("0=1");
+				return "0=1";
 			}
 
 			public override ConditionNode Clone()
