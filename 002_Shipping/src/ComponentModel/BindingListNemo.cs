@@ -183,17 +183,17 @@ namespace Shipping.ComponentModel
 			}
 			else if (filter.FilterCriteriaDetails.IsTernaryOperator)
 			{
-				object oValue1 = filter.FilterCriteriaDetails.ColumnValue;
-				object oValue2 = filter.FilterCriteriaDetails.UpperLimitColumnValue;
+				object oLowerLimit = filter.FilterCriteriaDetails.ColumnValue;
+				object oUpperLimit = filter.FilterCriteriaDetails.UpperLimitColumnValue;
 				// Only the lower bound's type is checked against the property; the upper bound is
 				// cast to the same type in IsBetween, so a differently typed upper bound throws
 				// there.
-				if (!(oValue1 is string) && !(oValue1 is bool))
+				if (!(oLowerLimit is string) && !(oLowerLimit is bool))
 				{
 					foreach (T entity in this)
 					{
 						object propertyValue = propertyDescriptor.GetValue(entity);
-						if (IsBetween(propertyValue, oValue1, oValue2))
+						if (IsBetween(propertyValue, oLowerLimit, oUpperLimit))
 						{
 							result.Add(entity);
 						}
@@ -201,7 +201,7 @@ namespace Shipping.ComponentModel
 				}
 				return result;
 			}
-				return result;
+			return result;
 		}
 
 		/// <summary>
@@ -217,8 +217,8 @@ namespace Shipping.ComponentModel
 			{
 				// The element type is read from the list's default indexer, whose getter returns
 				// T.
-				Type elementType = this.GetType();
-				MemberInfo[] members = elementType.GetDefaultMembers();
+				Type listType = this.GetType();
+				MemberInfo[] members = listType.GetDefaultMembers();
 				foreach (MemberInfo member in members)
 				{
 					if (member.MemberType == MemberTypes.Property)
@@ -365,11 +365,7 @@ namespace Shipping.ComponentModel
 			{
 				case Filter.LikeSearchPattern.BeforeAndAfter:
 					// Select passes no null property value here, nor to StartsWith and EndsWith.
-					int indexOfValue= propertyValue.IndexOf(searchText, StringComparison.OrdinalIgnoreCase);
-					if (indexOfValue>-1)
-						return true;
-					else
-						return false;
+					return propertyValue.IndexOf(searchText, StringComparison.OrdinalIgnoreCase) > -1;
 
 				case Filter.LikeSearchPattern.After:
 					return propertyValue.StartsWith(searchText, StringComparison.OrdinalIgnoreCase);

@@ -10,7 +10,7 @@ namespace Shipping.ComponentModel
 	public interface IBindingListNemo<T> : IBindingList
 	{
 		/// <summary>
-		/// The only implementation shown throws NotSupportedException.
+		/// BindingListNemo's implementation throws NotSupportedException.
 		/// </summary>
 		void Merge(IBindingListNemo<T> bindingListNemo);
 
