@@ -22,7 +22,7 @@ namespace Shipping.Web.UI.WebControls
 		{
 			// Only the data source is set here; this method does not call DataBind. A null list is
 			// passed through as is, and replaces any source set before.
-			this.DataSource = (Object)bindingListNemo;
+			this.DataSource = bindingListNemo;
 		}
 
 		/// <summary>

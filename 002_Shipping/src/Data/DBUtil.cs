@@ -237,7 +237,7 @@ namespace Shipping.Data
 			// even inside a word or literal. "WHERE a = 1" becomes "a = 1".
 			int index = lowerCaseClause.IndexOf("where");
 			// Strip out "Where"
-			if (index != (-1))
+			if (index != -1)
 				expression = originalWhereClause.Substring(index + 5).Trim();
 			return expression;
 		}
@@ -260,12 +260,12 @@ namespace Shipping.Data
 			}
 
 			// Array of columns to compare at all.... these ones are ignored
-			IList string_array = new ArrayList();
+			IList ignoredColumnNames = new ArrayList();
 			if (ignoreColumns != null)
 			{
 				foreach (string column in ignoreColumns)
 				{
-					string_array.Add(column);
+					ignoredColumnNames.Add(column);
 				}
 			}
 
@@ -273,7 +273,7 @@ namespace Shipping.Data
 			bool contentIsEqual = true; //default to equals up until a comparison says it isn't
 			for (int columnCounter = 0; columnCounter < t1.Columns.Count; columnCounter++)
 			{
-				if (string_array.Contains(t1.Columns[columnCounter].ColumnName))
+				if (ignoredColumnNames.Contains(t1.Columns[columnCounter].ColumnName))
 				{
 					continue;
 				}	

@@ -20,7 +20,7 @@ namespace Shipping.Data
         private readonly System.Type descriptorType;
         private readonly string primaryKeyColumnName;
         /// <summary>
-        /// Never assigned in the shown code.
+        /// Never assigned.
         /// </summary>
         private readonly Shipping.Entity.IEntity Entity;
 
